@@ -27,7 +27,7 @@ namespace MergePdfFile
             try
             {
                 //Rejestr użytkownika
-                localKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.CurrentUser, "");
+                localKey = Registry.CurrentUser;
 
                 keyValue = @"Software\Ralnomex\MergePdfFile";
                 openKey = localKey.OpenSubKey(keyValue);
@@ -59,7 +59,7 @@ namespace MergePdfFile
             try
             {
                 RegistryKey subKey;
-                RegistryKey localKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.CurrentUser, "");
+                RegistryKey localKey = Registry.CurrentUser;
 
                 String keyValue = @"Software\Ralnomex\MergePdfFile";
                 subKey = localKey.CreateSubKey(keyValue);                

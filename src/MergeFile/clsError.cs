@@ -10,7 +10,7 @@ namespace MergePdfFile
         {
             string strFileName = System.Windows.Forms.Application.ExecutablePath;
             string strCurrentPath = System.Windows.Forms.Application.StartupPath;
-            int pos = strFileName.LastIndexOf("\\");
+            int pos = strFileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             strFileName = strFileName.Substring(0, pos) + "\\ErrLog.ini";
             FileSystemObject an_object = new FileSystemObject();
             TextStream dest_file =  an_object.OpenTextFile(strFileName, IOMode.ForAppending,  true, Tristate.TristateFalse);
