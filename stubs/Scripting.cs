@@ -20,6 +20,9 @@ namespace Scripting
 
     public class FileSystemObject
     {
+        // TristateFalse: plik w stronie kodowej systemu, tutaj UTF-8 bez BOM
+        private static readonly Encoding SystemEncoding = new UTF8Encoding(false);
+
         public bool FileExists(string FileSpec)
         {
             return System.IO.File.Exists(FileSpec);
@@ -58,9 +61,9 @@ namespace Scripting
             }
             if (IOMode == IOMode.ForReading)
             {
-                return new TextStream(new StreamReader(FileName, Encoding.Default));
+                return new TextStream(new StreamReader(FileName, SystemEncoding));
             }
-            return new TextStream(new StreamWriter(FileName, IOMode == IOMode.ForAppending, Encoding.Default));
+            return new TextStream(new StreamWriter(FileName, IOMode == IOMode.ForAppending, SystemEncoding));
         }
     }
 
