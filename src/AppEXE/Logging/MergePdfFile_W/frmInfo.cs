@@ -476,7 +476,7 @@ namespace MergePdfFile
         private bool SendMailInLic(string strKeyFileName)
         {
             string path = Application.ExecutablePath;
-            int pos = path.LastIndexOf(@"\");
+            int pos = path.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             path = path.Substring(0, pos);
 
             bool functionReturnValue = true;
@@ -565,14 +565,14 @@ namespace MergePdfFile
 
                 IPHostEntry ipHostInfo;
 
-                ipHostInfo = Dns.GetHostEntry(strComputerName);
+                ipHostInfo = Dns.GetHostEntry(Dns.GetHostName());
                 strComputerName = ipHostInfo.HostName;
 
 
                 string strFilePath = Application.ExecutablePath;
                 string strFileDefaultPath = Application.StartupPath;
 
-                int pos = strFilePath.LastIndexOf(@"\");
+                int pos = strFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 
                 strKeyFileName = "LicKey_" + strComputerName + ".txt";
                 strFilePath = strFilePath.Substring(0, pos) + @"\" + strKeyFileName;
@@ -722,7 +722,7 @@ namespace MergePdfFile
                 string strFilePath = Application.ExecutablePath;
                 string strFileDefaultPath = Application.StartupPath;
 
-                int pos = strFilePath.LastIndexOf(@"\");
+                int pos = strFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 
                 strFilePath = strFilePath.Substring(0, pos) + @"\" + strKeyFileName;
 
