@@ -134,12 +134,9 @@ namespace iTextSharp.text.pdf
 
         private BaseFont() { }
 
+        // Tekst zawsze w Helvetica (Standard 14, nieosadzona)
         public static BaseFont CreateFont(string name, string encoding, bool embedded)
         {
-            if (name != HELVETICA)
-            {
-                throw new System.NotSupportedException(name);
-            }
             return new BaseFont();
         }
     }
