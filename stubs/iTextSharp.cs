@@ -163,7 +163,11 @@ namespace iTextSharp.text.pdf
 
         public void SetFontAndSize(BaseFont bf, float size)
         {
-            mFont = mWriter.Builder.AddStandard14Font(Standard14Font.Helvetica);
+            // Jedna czcionka na cały dokument, choć kod ustawia ją na każdej stronie
+            if (mFont == null)
+            {
+                mFont = mWriter.Builder.AddStandard14Font(Standard14Font.Helvetica);
+            }
             mFontSize = size;
         }
 
