@@ -6,6 +6,7 @@ using System.Linq;
 using UglyToad.PdfPig;
 using UglyToad.PdfPig.Core;
 using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using UglyToad.PdfPig.Graphics.Operations.SpecialGraphicsState;
 using UglyToad.PdfPig.Writer;
 
 namespace iTextSharp.text
@@ -30,18 +31,20 @@ namespace iTextSharp.text
     public class Document
     {
         internal pdf.PdfWriter Writer;
+        internal Rectangle PageSize;
 
-        // Rozmiar strony wyniku bierze się z kopiowanej strony źródłowej (AddTemplate)
         public Document(Rectangle pageSize)
         {
+            PageSize = pageSize;
         }
 
         public bool SetPageSize(Rectangle pageSize)
         {
+            PageSize = pageSize;
             return true;
         }
 
-        // Nowa strona powstaje przy AddTemplate (kopia strony źródłowej)
+        // Nowa strona o rozmiarze PageSize powstaje przy AddTemplate
         public bool NewPage()
         {
             return true;
@@ -93,6 +96,7 @@ namespace iTextSharp.text.pdf
     public class PdfWriter
     {
         private readonly Stream mStream;
+        internal Document Document;
         internal PdfDocumentBuilder Builder;
         internal PdfPageBuilder CurrentPage;
 
@@ -104,7 +108,7 @@ namespace iTextSharp.text.pdf
 
         public static PdfWriter GetInstance(Document document, Stream os)
         {
-            document.Writer = new PdfWriter(os);
+            document.Writer = new PdfWriter(os) { Document = document };
             return document.Writer;
         }
 
@@ -154,7 +158,23 @@ namespace iTextSharp.text.pdf
 
         public void AddTemplate(PdfImportedPage template, float x, float y)
         {
-            mWriter.CurrentPage = mWriter.Builder.AddPage(template.Reader.Document, template.PageNumber);
+            AddTemplate(template, 1f, 0f, 0f, 1f, x, y);
+        }
+
+        // Treść strony źródłowej (bez jej obrotu /Rotate) przekształcona macierzą a b c d e f
+        // na nowej stronie o rozmiarze ustawionym w Document
+        public void AddTemplate(PdfImportedPage template, float a, float b, float c, float d, float e, float f)
+        {
+            var oSize = mWriter.Document.PageSize;
+            var oPage = mWriter.Builder.AddPage(oSize.Width, oSize.Height);
+            oPage.CopyFrom(template.Reader.Document.GetPage(template.PageNumber));
+            oPage.NewContentStreamBefore();
+            oPage.CurrentStream.Operations.Add(Push.Value);
+            oPage.CurrentStream.Operations.Add(new ModifyCurrentTransformationMatrix(new double[] { a, b, c, d, e, f }));
+            oPage.SelectContentStream(oPage.ContentStreams.Count - 1);
+            oPage.NewContentStreamAfter();
+            oPage.CurrentStream.Operations.Add(Pop.Value);
+            mWriter.CurrentPage = oPage;
         }
 
         public void BeginText()
