@@ -1,8 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UglyToad.PdfPig;
 using UglyToad.PdfPig.Content;
+using UglyToad.PdfPig.Core;
+using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using UglyToad.PdfPig.Writer;
 using Xunit;
 using static MergePdfFile.Tests.TestHelper;
 
@@ -40,6 +44,42 @@ namespace MergePdfFile.Tests
             Assert.Equal(2, strIni.Length);
             Assert.EndsWith("Zalacznik_1_a.pdf", strIni[0]);
             Assert.EndsWith("Zalacznik_2_b.pdf", strIni[1]);
+        }
+
+        [Fact]
+        public void RotatedPagesAreMergedUprightOnTheirTurnedSize()
+        {
+            string strSource = NewFolder();
+            string strDest = NewFolder();
+            var lstFiles = new List<string>();
+            foreach (int intRotation in new[] { 90, 270 })
+            {
+                var oBuilder = new PdfDocumentBuilder();
+                var oPage = oBuilder.AddPage(PageSize.A4);
+                oPage.AddText("obrot", 12, new PdfPoint(50, 700), oBuilder.AddStandard14Font(Standard14Font.Helvetica));
+                oPage.SetRotation(new PageRotationDegrees(intRotation));
+                lstFiles.Add("Zalacznik_" + intRotation + "_a.pdf");
+                File.WriteAllBytes(Path.Combine(strSource, lstFiles.Last()), oBuilder.Build());
+            }
+            string strErr = "";
+
+            Assert.True(new clsMergePdf().MergePdfFile(ref lstFiles, strSource, strDest, "Wynik", false, "Strona:", "", false, ref strErr));
+
+            using (var oPdf = PdfDocument.Open(Path.Combine(strDest, "Wynik.pdf")))
+            {
+                for (int i = 0; i < lstFiles.Count; i++)
+                {
+                    using (var oSource = PdfDocument.Open(Path.Combine(strSource, lstFiles[i])))
+                    {
+                        // strona wyniku wygląda jak obrócona strona źródłowa: ten sam rozmiar i położenie liter
+                        var oOut = oPdf.GetPage(i + 1);
+                        Assert.Equal(842, oOut.Width, 0);
+                        Assert.Equal(595, oOut.Height, 0);
+                        Func<Letter, string> Position = l => Math.Round(l.StartBaseLine.X) + ";" + Math.Round(l.StartBaseLine.Y);
+                        Assert.Equal(oSource.GetPage(1).Letters.Select(Position), oOut.Letters.Select(Position));
+                    }
+                }
+            }
         }
 
         [Fact]
@@ -104,5 +144,6 @@ namespace MergePdfFile.Tests
             }
             Assert.False(File.Exists(Path.Combine(strDest, "Wynik.ini")));
         }
+
     }
 }

@@ -90,7 +90,9 @@ namespace MergePdfFile
                             if (rotation == 90 || rotation == 270)
                             {
 
-                                cb.AddTemplate(page, 0f, 0f);
+                                //obrót treści strony o 90 lub 270 stopni na stronę o obróconym rozmiarze
+                                if (rotation == 90) cb.AddTemplate(page, 0f, -1f, 1f, 0f, 0f, reader.GetPageSizeWithRotation(intPageNo).Height);
+                                else cb.AddTemplate(page, 0f, 1f, -1f, 0f, reader.GetPageSizeWithRotation(intPageNo).Width, 0f);
                                 if (blnPdfPageCount == true)
                                 {
 

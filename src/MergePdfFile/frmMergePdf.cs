@@ -795,7 +795,9 @@ namespace MergePdfFile
                             int rotation = origReader.GetPageRotation(k);
                             if (rotation == 90 || rotation == 270)
                             {
-                                cb.AddTemplate(page, 0, 0);
+                                //obrót treści strony o 90 lub 270 stopni na stronę o obróconym rozmiarze
+                                if (rotation == 90) cb.AddTemplate(page, 0, -1f, 1f, 0, 0, origReader.GetPageSizeWithRotation(k).Height);
+                                else cb.AddTemplate(page, 0, 1f, -1f, 0, origReader.GetPageSizeWithRotation(k).Width, 0);
 
                                 if (mstrPageCount == "Y")
                                 {
