@@ -114,6 +114,11 @@ namespace MergePdfFile.Tests
             Assert.True(cMergePdf.SortFileToMerge(ref lstIn, ref lstOut));
             Assert.Equal(new[] { "Zalacznik_1_c.pdf", "Zalacznik_2_b.pdf", "Zalacznik_10_a.pdf" }, lstOut);
 
+            // numer załącznika z dwunastu cyfr
+            var lstLong = new List<string> { "Zalacznik_139616300004_2012_05_18_rejestr_902_01526.pdf", "Zalacznik_139616300003_2012_05_18_rejestr_902_01527.pdf" };
+            Assert.True(cMergePdf.SortFileToMerge(ref lstLong, ref lstOut));
+            Assert.Equal(new[] { lstLong[1], lstLong[0] }, lstOut);
+
             var lstNoNumber = new List<string> { "bez_numeru.pdf" };
             Assert.False(cMergePdf.SortFileToMerge(ref lstNoNumber, ref lstOut));
         }

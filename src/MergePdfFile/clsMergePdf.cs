@@ -267,7 +267,7 @@ namespace MergePdfFile
                         strTemp4 = tabTemp[j + 1].Substring(tabTemp[j + 1].IndexOf("_") + 1);
                         strTemp6 = strTemp4.Substring(0, strTemp4.IndexOf("_"));
 
-                        if (Convert.ToInt32(strTemp5) > Convert.ToInt32(strTemp6))
+                        if (Convert.ToInt64(strTemp5) > Convert.ToInt64(strTemp6))
                         {
                             Swap(tabTemp, j);
                         }

@@ -749,7 +749,7 @@ namespace MergePdfFile
                                     strFN2 = strFN2.Substring(intlen + 1);
                                     strFNo2 = (strFN2.Substring(0, strFN2.IndexOf("_")));
                                     //jeśli pierwszy jest większy od następnego to zamieniam kolejność
-                                    if (Convert.ToInt32(strFNo1) > Convert.ToInt32(strFNo2))
+                                    if (Convert.ToInt64(strFNo1) > Convert.ToInt64(strFNo2))
                                     {
                                         Swap(oMergeFile, j);
                                     }
