@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using UglyToad.PdfPig;
 using UglyToad.PdfPig.Content;
 using UglyToad.PdfPig.Core;
@@ -150,5 +151,15 @@ namespace MergePdfFile.Tests
             Assert.False(File.Exists(Path.Combine(strDest, "Wynik.ini")));
         }
 
+        [Fact]
+        public void GetContentReadsAFileHeldOpenByAReader()
+        {
+            string strFile = Path.Combine(NewFolder(), "Zalacznik_1_a.pdf");
+            File.WriteAllText(strFile, "abc");
+            using (new FileStream(strFile, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                Assert.Equal(Convert.ToBase64String(Encoding.ASCII.GetBytes("abc")), new clsFile().GetContent(strFile));
+            }
+        }
     }
 }

@@ -555,6 +555,7 @@ namespace MergePdfFile
                     {
                         lstFileNameSelected.Add(strFileName);
                     }
+                    bm.Dispose();
                 }
                 bm = null;
             }
@@ -688,7 +689,7 @@ namespace MergePdfFile
                 {
                     DirectoryInfo sFolder = new DirectoryInfo(strFileName);
 
-                    FileStream f = new FileStream(strFileName, FileMode.Open);
+                    FileStream f = new FileStream(strFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     byte[] b = new byte[f.Length];
 
                     f.Read(b, 0, (int)f.Length);
