@@ -194,10 +194,11 @@ namespace MergePdfFile
         public Double TDouble(String strVal)
         {
             double dblRet = 0;
-            if (IsNumeric(strVal) == true)
+            //kropka lub przecinek jako separator dziesiętny, niezależnie od ustawień regionalnych
+            strVal = strVal.Replace(".", ",");
+            if (Double.TryParse(strVal, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.GetCultureInfo("pl-PL"), out dblRet) == false)
             {
-                strVal = strVal.Replace(".", ",");
-                dblRet = Convert.ToDouble(strVal);
+                dblRet = 0;
             }
             return dblRet;
         }

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static MergePdfFile.Tests.TestHelper;
@@ -97,6 +99,27 @@ namespace MergePdfFile.Tests
                 string strStored = cCrypt.DecryptString(strValue);
                 Assert.DoesNotContain(":", strStored);
                 Assert.Equal(strValue, cCrypt.EcryptString(strStored, ref strPrefix));
+            }
+        }
+    
+        [Fact]
+        public void TDoubleTakesDotOrCommaWhateverTheCulture()
+        {
+            var cSQL = new clsPublicSQL();
+            var oCulture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                foreach (string strCulture in new[] { "", "pl-PL" })
+                {
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo(strCulture);
+                    Assert.Equal(1.5, cSQL.TDouble("1.5"));
+                    Assert.Equal(2.25, cSQL.TDouble("2,25"));
+                    Assert.Equal(0, cSQL.TDouble("abc"));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = oCulture;
             }
         }
     }
