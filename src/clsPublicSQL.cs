@@ -342,7 +342,7 @@ namespace MergePdfFile
 
 ((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([a-zA-Z0-9\-]+\.)+)) – żeby nie było za łatwo, to nazwa, która po małpie jest zwyczajnie adresem IP – w tej części jest właśnie definiowane dozwolone miejsce na adres IP w nawiasach kwadratowych.
 
-([a-zA-Z]{2,4}|[0-9]{1,3}) – domena może być dwu-, trzy- lub czteroliterowa, bądź trzycyfrowa.
+([a-zA-Z]{2,63}|[0-9]{1,3}) – domena może mieć od dwóch do 63 liter, bądź być trzycyfrowa.
 
 (\]?) – to wszystko zamknięte w drugim nawiasie kwadratowym.
 
@@ -353,7 +353,7 @@ $ – a to oznacza koniec wyrażenia regularnego.
         {
             string strRegex = @"^([a-zA-Z0-9_\-\.]+)@((\[[0-9]{1,3}" +
                   @"\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([a-zA-Z0-9\-]+\.)+))" +
-                  @"([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$";
+                  @"([a-zA-Z]{2,63}|[0-9]{1,3})(\]?)$";
             Regex re = new Regex(strRegex);
             if (re.IsMatch(inputEmail))
                 return (true);

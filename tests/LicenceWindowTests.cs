@@ -44,7 +44,7 @@ namespace MergePdfFile.Tests
         public void RequestKeyIsMadeAndSavedOnDisc()
         {
             File.Delete(mstrKeyFile);
-            using (var oInfo = OpenInfo("Firma Testowa", "biuro@firma.pl"))
+            using (var oInfo = OpenInfo("Firma Testowa", "biuro@firma.online"))
             {
                 Assert.False(Field<GroupBox>(oInfo, "frmCryptData").Visible);
                 Assert.Contains("Wersja: 0.1     Data kompilacji:2014-06-04", Field<TextBox>(oInfo, "lblInfoData").Text);
@@ -55,7 +55,7 @@ namespace MergePdfFile.Tests
                 File.Delete(mstrKeyFile);
                 Assert.Contains("Nazwa Firmy:Firma Testowa", strLines);
                 Assert.Contains("Nip:123-456-78-90", strLines);
-                Assert.Contains("E-mail:biuro@firma.pl", strLines);
+                Assert.Contains("E-mail:biuro@firma.online", strLines);
                 Assert.Contains("Telefon:601 234 567", strLines);
                 Assert.Contains("Komputer:" + Dns.GetHostName(), strLines);
                 string strKey = Field<TextBox>(oInfo, "txtHardwareKey").Text;
