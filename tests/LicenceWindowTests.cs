@@ -110,6 +110,31 @@ namespace MergePdfFile.Tests
         }
 
         [Fact]
+        public void SendAfterAFailedSendIsReportedWithTheNewAttachment()
+        {
+            string strFileName = "LicKey_ponownie_" + Guid.NewGuid().ToString("N") + ".txt";
+            string strFolder = NewFolder();
+            var cSendMail = new clsSendMail { EmailFrom = "", SMPTServer = "localhost", SMPTPort = SMTP_PORT };
+            cSendMail.AddEmailTo("odbiorca@ralnomex.test");
+            cSendMail.AddAtachment(strFolder + @"\" + strFileName);
+            int intErr = 0;
+            string strErr = "";
+
+            // bez nadawcy serwer odrzuca wysyłkę
+            File.WriteAllText(Path.Combine(strFolder, strFileName), "Klucz:STARY");
+            Assert.False(cSendMail.SendMail(ref intErr, ref strErr));
+
+            File.WriteAllText(Path.Combine(strFolder, strFileName), "Klucz:NOWY");
+            cSendMail.EmailFrom = "licencje@ralnomex.test";
+            Assert.True(cSendMail.SendMail(ref intErr, ref strErr));
+
+            string strMail = Directory.GetFiles(Path.Combine(SMTP_MAILDIR, "new")).Select(File.ReadAllText)
+                .Single(s => s.Contains("FileName=\"" + strFileName + "\""));
+            Assert.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("Klucz:NOWY")), strMail);
+            Assert.DoesNotContain(Convert.ToBase64String(Encoding.UTF8.GetBytes("Klucz:STARY")), strMail);
+        }
+
+        [Fact]
         public void SendMailWithoutServerReturnsError()
         {
             var oListener = new TcpListener(IPAddress.Loopback, 0);

@@ -306,6 +306,10 @@ namespace MergePdfFile
 
             try
             {
+                //stan poprzedniej wysyłki tej instancji
+                mstrErrNum = 0;
+                lstAtachment.Clear();
+
                 msg = new MailMessage();
                 if (_atachment != null)
                 {
