@@ -135,7 +135,7 @@ namespace MergePdfFile.Tests
         }
 
         [Fact]
-        public void SendMailWithoutServerReturnsError()
+        public void SendMailFailuresAreReported()
         {
             var oListener = new TcpListener(IPAddress.Loopback, 0);
             oListener.Start();
@@ -148,6 +148,13 @@ namespace MergePdfFile.Tests
             string strErr = "";
             Assert.False(cSendMail.SendMail(ref intErr, ref strErr));
             Assert.NotEqual("", strErr);
+            Assert.False(cSendMail.TestConnectToSmtp("", "localhost", intPort, "", "licencje@ralnomex.test"));
+
+            // załącznik, którego nie ma: nic nie idzie do serwera, błąd mówi o załączniku
+            cSendMail.SMPTPort = SMTP_PORT;
+            cSendMail.AddAtachment(Path.Combine(NewFolder(), "brak.txt"));
+            Assert.False(cSendMail.SendMail(ref intErr, ref strErr));
+            Assert.Contains("MakeAtachmentOnFile", strErr);
         }
     }
 }

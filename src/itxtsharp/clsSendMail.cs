@@ -321,7 +321,8 @@ namespace MergePdfFile
                         }
                     }
                 }
-                SendEmail(msg, ref strServerMessage);
+                //załącznik nieodczytany - bez wysyłki
+                if (ErrorNum == 0) SendEmail(msg, ref strServerMessage);
                 if (ErrorNum != 0)
                 {
                     functionReturnValue = false;
@@ -803,7 +804,16 @@ namespace MergePdfFile
 
             string strServerMessage = "";
 
-            TcpClient client = new TcpClient(strSMPTServer, intSMPTPort);
+            TcpClient client;
+            try
+            {
+                client = new TcpClient(strSMPTServer, intSMPTPort);
+            }
+            catch (Exception ex)
+            {
+                cErr.SaveErrLog(ex.Message + ":TestConnectToSmtp:clsSendMail");
+                return false;
+            }
 
             NetworkStream ns;
 
