@@ -110,6 +110,36 @@ namespace MergePdfFile.Tests
         }
 
         [Fact]
+        public void MailSettingsAreReadFromTheRegistry()
+        {
+            var cAppIni = new clsAppIni();
+            var cCrypt = new clsCrypt();
+            string[] strKeys = { "MS", "MP", "CSM" };
+            string[] strValues = { cCrypt.DecryptString("localhost"), cCrypt.DecryptString(SMTP_PORT.ToString()), "" };
+            string[] strOld = Array.ConvertAll(strKeys, cAppIni.GetRejestrValue);
+            try
+            {
+                for (int i = 0; i < strKeys.Length; i++)
+                {
+                    cAppIni.SaveRejestrValue(strKeys[i], strValues[i]);
+                }
+                using (var oInfo = OpenInfo())
+                {
+                    Assert.True(Field<CheckBox>(oInfo, "chkSendOnMail").Enabled);
+                    Assert.Equal("localhost", Field<string>(oInfo, "mstrMailSmtp"));
+                    Assert.Equal(SMTP_PORT, Field<int>(oInfo, "mintMailSmtpPort"));
+                }
+            }
+            finally
+            {
+                for (int i = 0; i < strKeys.Length; i++)
+                {
+                    cAppIni.SaveRejestrValue(strKeys[i], strOld[i]);
+                }
+            }
+        }
+
+        [Fact]
         public void SendAfterAFailedSendIsReportedWithTheNewAttachment()
         {
             string strFileName = "LicKey_ponownie_" + Guid.NewGuid().ToString("N") + ".txt";

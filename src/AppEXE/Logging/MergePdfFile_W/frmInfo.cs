@@ -181,30 +181,31 @@ namespace MergePdfFile
 
             try
             {
-                // pobranie wartości z rejestru 
+                // pobranie wartości z rejestru (rozkodowanie niżej)
 
-                strMU  = cCrypt.EcryptString(cAppIni.GetRejestrValue("MU"), ref strKeyTable);
+                strMU  = cAppIni.GetRejestrValue("MU");
 
-                strMS  = cCrypt.EcryptString(cAppIni.GetRejestrValue("MS"), ref strKeyTable);
-                strMP  = cCrypt.EcryptString(cAppIni.GetRejestrValue("MP"), ref strKeyTable);
-                strMPS = cCrypt.EcryptString(cAppIni.GetRejestrValue("MPS"), ref strKeyTable);
-                strMF  = cCrypt.EcryptString(cAppIni.GetRejestrValue("MF"), ref strKeyTable);
-                strMT  = cCrypt.EcryptString(cAppIni.GetRejestrValue("MT"), ref strKeyTable);
-                strMSU = cCrypt.EcryptString(cAppIni.GetRejestrValue("MSU"), ref strKeyTable);
+                strMS  = cAppIni.GetRejestrValue("MS");
+                strMP  = cAppIni.GetRejestrValue("MP");
+                strMPS = cAppIni.GetRejestrValue("MPS");
+                strMF  = cAppIni.GetRejestrValue("MF");
+                strMT  = cAppIni.GetRejestrValue("MT");
+                strMSU = cAppIni.GetRejestrValue("MSU");
 
-                strMA1 = cCrypt.EcryptString(cAppIni.GetRejestrValue("MA1"), ref strKeyTable);
+                strMA1 = cAppIni.GetRejestrValue("MA1");
                 strMA2 = cCrypt.EcryptString(cAppIni.GetRejestrValue("MA2"), ref strKeyTable);
                 strMA3 = cCrypt.EcryptString(cAppIni.GetRejestrValue("MA3"), ref strKeyTable);
 
-                strMU ="2922234974surgCmrsdo1frp1tp";
-                strMS ="1;;;1722;;;;;8vpws1mrsdo1frp1tp";
-                strMP = "21172263;458";
-                strMPS ="2922236432surg78(";
-                strMF ="2922233643surgCmrsdo1frp1tp";
-                strMT ="292223;;32Nrqwurod#z|gdqle$qeke~}rs{iks$1$Osqtpixehof";
-                strMSU="132325;;;988PhujhSgiIloh";
+                // wartości wbudowane, gdy brak ich w rejestrze
+                if (strMU == "") strMU ="2922234974surgCmrsdo1frp1tp";
+                if (strMS == "") strMS ="1;;;1722;;;;;8vpws1mrsdo1frp1tp";
+                if (strMP == "") strMP = "21172263;458";
+                if (strMPS == "") strMPS ="2922236432surg78(";
+                if (strMF == "") strMF ="2922233643surgCmrsdo1frp1tp";
+                if (strMT == "") strMT ="292223;;32Nrqwurod#z|gdqle$qeke~}rs{iks$1$Osqtpixehof";
+                if (strMSU == "") strMSU="132325;;;988PhujhSgiIloh";
 
-                strMA1 ="292223;7;;;4surgCmrsdo1frp1tp";
+                if (strMA1 == "") strMA1 ="292223;7;;;4surgCmrsdo1frp1tp";
 
                 strMU  = cCrypt.EcryptString(strMU, ref strKeyTable);
                 strMS  = cCrypt.EcryptString(strMS, ref strKeyTable);
