@@ -196,10 +196,8 @@ namespace MergePdfFile
             double dblRet = 0;
             //kropka lub przecinek jako separator dziesiętny, niezależnie od ustawień regionalnych
             strVal = strVal.Replace(".", ",");
-            if (Double.TryParse(strVal, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.GetCultureInfo("pl-PL"), out dblRet) == false)
-            {
-                dblRet = 0;
-            }
+            //gdy to nie liczba, TryParse zwraca 0
+            Double.TryParse(strVal, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.GetCultureInfo("pl-PL"), out dblRet);
             return dblRet;
         }
         //....................................

@@ -101,7 +101,7 @@ namespace MergePdfFile.Tests
                 Assert.Equal(strValue, cCrypt.EcryptString(strStored, ref strPrefix));
             }
         }
-    
+
         [Fact]
         public void TDoubleTakesDotOrCommaWhateverTheCulture()
         {
