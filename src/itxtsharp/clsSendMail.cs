@@ -306,7 +306,7 @@ namespace MergePdfFile
 
             try
             {
-                //stan poprzedniej wysyłki tej instancji
+                //bez błędu i załączników z poprzedniej wysyłki tej instancji
                 mstrErrNum = 0;
                 lstAtachment.Clear();
 
