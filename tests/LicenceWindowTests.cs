@@ -15,6 +15,9 @@ namespace MergePdfFile.Tests
         // Serwer aiosmtpd uruchamiany przez .ci/run (patrz README)
         private const int SMTP_PORT = 2525;
         private const string SMTP_MAILDIR = "/tmp/mergepdf-mail";
+        // Serwer z STARTTLS i AUTH (tests/smtp_tls.py, uruchamiany przez .ci/run): hasło przyjmuje tylko po STARTTLS
+        private const int SMTP_TLS_PORT = 2526;
+        private const string SMTP_TLS_MAILDIR = "/tmp/mergepdf-mail-tls";
 
         private static readonly string mstrExeFolder = Path.GetDirectoryName(Application.ExecutablePath);
         private static readonly string mstrKeyFile = Path.Combine(mstrExeFolder, "LicKey_" + Dns.GetHostName() + ".txt");
@@ -162,6 +165,23 @@ namespace MergePdfFile.Tests
                 .Single(s => s.Contains("FileName=\"" + strFileName + "\""));
             Assert.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("Klucz:NOWY")), strMail);
             Assert.DoesNotContain(Convert.ToBase64String(Encoding.UTF8.GetBytes("Klucz:STARY")), strMail);
+        }
+
+        [Fact]
+        public void PasswordIsSentOnlyOverTls()
+        {
+            string strFileName = "LicKey_tls_" + Guid.NewGuid().ToString("N") + ".txt";
+            string strFolder = NewFolder();
+            File.WriteAllText(Path.Combine(strFolder, strFileName), "Klucz:TLS");
+            var cSendMail = new clsSendMail { EmailFrom = "licencje@ralnomex.test", SMPTServer = "localhost", SMPTPort = SMTP_TLS_PORT, SMTPUser = "licencje", SMTPPass = "haslo" };
+            cSendMail.AddEmailTo("odbiorca@ralnomex.test");
+            cSendMail.AddAtachment(strFolder + @"\" + strFileName);
+            int intErr = 0;
+            string strErr = "";
+
+            Assert.True(cSendMail.TestConnectToSmtp("licencje", "localhost", SMTP_TLS_PORT, "haslo", "licencje@ralnomex.test"));
+            Assert.True(cSendMail.SendMail(ref intErr, ref strErr), strErr);
+            Assert.Single(Directory.GetFiles(Path.Combine(SMTP_TLS_MAILDIR, "new")), s => File.ReadAllText(s).Contains("FileName=\"" + strFileName + "\""));
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Net.Mail;
 
 using System.Net.Sockets;
+using System.Net.Security;
 
 using System.IO;
 using System.Collections;
@@ -355,7 +356,7 @@ namespace MergePdfFile
 
             TcpClient client = new TcpClient(mstrSMPTServer, mintSMPTPort);
 
-            NetworkStream ns;
+            Stream ns;
 
             int sRetcode;
             string sBufferRead;
@@ -386,7 +387,9 @@ namespace MergePdfFile
                     throw (new SystemException());
                 }
 
-                if (sBufferRead.IndexOf("AUTH PLAIN LOGIN") >= 0 || sBufferRead.IndexOf("AUTH LOGIN PLAIN ") > 0 || sBufferRead.IndexOf("AUTH LOGIN") >= 0)
+                //hasło tylko w połączeniu szyfrowanym (STARTTLS), gdy serwer je oferuje
+                ns = StartTls(ns, mstrSMPTServer, mstrSMTPUser, ref sBufferRead);
+                if (ns is SslStream && (sBufferRead.IndexOf("AUTH PLAIN LOGIN") >= 0 || sBufferRead.IndexOf("AUTH LOGIN PLAIN ") > 0 || sBufferRead.IndexOf("AUTH LOGIN") >= 0))
                 {
                     WriteBuffer(ns, "AUTH LOGIN" + "\r\n");
                     sRetcode = GetSmtpResponse(ReadBuffer(ns));
@@ -622,7 +625,7 @@ namespace MergePdfFile
         }
 
 
-        private void WriteBuffer(NetworkStream ns, string sBuffer)
+        private void WriteBuffer(Stream ns, string sBuffer)
         {
             #region "writebuffer"
 
@@ -640,7 +643,31 @@ namespace MergePdfFile
             #endregion
         }
 
-        private string ReadBuffer(NetworkStream ns)
+        //STARTTLS, gdy jest login i serwer je oferuje: dalej (w tym ehlo) w połączeniu szyfrowanym
+        private Stream StartTls(Stream ns, string strServer, string strUser, ref string sBufferRead)
+        {
+            if (strUser == "" || sBufferRead.IndexOf("STARTTLS") < 0) return ns;
+
+            WriteBuffer(ns, "STARTTLS" + "\r\n");
+            if (GetSmtpResponse(ReadBuffer(ns)) != 220)
+            {
+                throw (new System.SystemException("Błąd STARTTLS serwera SMTP"));
+            }
+            SslStream ssl = new SslStream(ns);
+            ssl.AuthenticateAsClient(strServer);
+            WriteBuffer(ssl, "ehlo -a" + "\r\n");
+            sBufferRead = ReadBuffer(ssl);
+            return ssl;
+        }
+
+        //koniec odpowiedzi serwera: wiersz zakończony CRLF, bez '-' po kodzie
+        private bool IsSmtpResponseEnd(string sResponse)
+        {
+            int intLine = sResponse.LastIndexOf('\n', Math.Max(sResponse.Length - 2, 0)) + 1;
+            return sResponse.EndsWith("\r\n") && sResponse.Length - intLine > 4 && sResponse[intLine + 3] != '-';
+        }
+
+        private string ReadBuffer(Stream ns)
         {
             #region "readbuffer"
 
@@ -649,21 +676,33 @@ namespace MergePdfFile
             int RetCode = 0;
             int Sum = 0;
 
+            NetworkStream nsNet = ns as NetworkStream;
             int StartTick = Environment.TickCount;
             try
             {
-                while (ns.DataAvailable == false && Environment.TickCount - StartTick < READRESPONSE_TIMEOUT) //Wait for response
+                //połączenie szyfrowane: czytaj do końca odpowiedzi, najdłużej READRESPONSE_TIMEOUT na odczyt
+                if (nsNet == null)
+                {
+                    ns.ReadTimeout = READRESPONSE_TIMEOUT;
+                    do
+                    {
+                        RetCode = ns.Read(ReadBuf, Sum, ReadBuf.Length - Sum);
+                        Sum += RetCode;
+                    } while (RetCode > 0 && Sum < ReadBuf.Length && !IsSmtpResponseEnd(System.Text.Encoding.ASCII.GetString(ReadBuf, 0, Sum)));
+                    return System.Text.Encoding.ASCII.GetString(ReadBuf);
+                }
+                while (nsNet.DataAvailable == false && Environment.TickCount - StartTick < READRESPONSE_TIMEOUT) //Wait for response
                 {
                     Thread.Sleep(100);
                 }
-                if (ns.DataAvailable == false)
+                if (nsNet.DataAvailable == false)
                 {
                     //If no response from the Smtp server in READRESPONSE_TIMEOUT Seconds
                     mstrErrDesc = "ReadBuffer:clsSendMail : No response received from Smtp server.";
                     mstrErrNum = -4;
                     throw new System.Net.Mail.SmtpException("No response received from Smtp server.");
                 }
-                while (Sum < ReadBuf.Length && ns.DataAvailable)
+                while (Sum < ReadBuf.Length && nsNet.DataAvailable)
                 //Read all data, up to 1024 bytes, but up to Response time
                 {
                     RetCode = ns.ReadByte();
@@ -815,7 +854,7 @@ namespace MergePdfFile
                 return false;
             }
 
-            NetworkStream ns;
+            Stream ns;
 
             int sRetcode;
             string sBufferRead;
@@ -845,7 +884,9 @@ namespace MergePdfFile
                     throw (new SystemException());
                 }
 
-                if (sBufferRead.IndexOf("AUTH PLAIN LOGIN") >= 0 || sBufferRead.IndexOf("AUTH LOGIN PLAIN ") > 0 || sBufferRead.IndexOf("AUTH LOGIN") >= 0)
+                //hasło tylko w połączeniu szyfrowanym (STARTTLS), gdy serwer je oferuje
+                ns = StartTls(ns, strSMPTServer, strSMTPUser, ref sBufferRead);
+                if (ns is SslStream && (sBufferRead.IndexOf("AUTH PLAIN LOGIN") >= 0 || sBufferRead.IndexOf("AUTH LOGIN PLAIN ") > 0 || sBufferRead.IndexOf("AUTH LOGIN") >= 0))
                 {
                     WriteBuffer(ns, "AUTH LOGIN" + "\r\n");
                     sRetcode = GetSmtpResponse(ReadBuffer(ns));
