@@ -15,7 +15,8 @@ namespace MergePdfFile.Tests
         // Serwer aiosmtpd uruchamiany przez .ci/run (patrz README)
         private const int SMTP_PORT = 2525;
         private const string SMTP_MAILDIR = "/tmp/mergepdf-mail";
-        // Serwer z STARTTLS i AUTH (tests/smtp_tls.py, uruchamiany przez .ci/run): hasło przyjmuje tylko po STARTTLS
+        // Serwer z STARTTLS i AUTH (tests/smtp_tls.py, uruchamiany przez .ci/run): hasło przyjmuje tylko po STARTTLS,
+        // certyfikat dla localhost zaufany w Mono na czas testów
         private const int SMTP_TLS_PORT = 2526;
         private const string SMTP_TLS_MAILDIR = "/tmp/mergepdf-mail-tls";
 
@@ -182,6 +183,8 @@ namespace MergePdfFile.Tests
             Assert.True(cSendMail.TestConnectToSmtp("licencje", "localhost", SMTP_TLS_PORT, "haslo", "licencje@ralnomex.test"));
             Assert.True(cSendMail.SendMail(ref intErr, ref strErr), strErr);
             Assert.Single(Directory.GetFiles(Path.Combine(SMTP_TLS_MAILDIR, "new")), s => File.ReadAllText(s).Contains("FileName=\"" + strFileName + "\""));
+            // nazwa serwera inna niż w certyfikacie: bez logowania, błąd połączenia
+            Assert.False(cSendMail.TestConnectToSmtp("licencje", "127.0.0.1", SMTP_TLS_PORT, "haslo", "licencje@ralnomex.test"));
         }
 
         [Fact]

@@ -653,7 +653,7 @@ namespace MergePdfFile
             {
                 throw (new System.SystemException("Błąd STARTTLS serwera SMTP"));
             }
-            SslStream ssl = new SslStream(ns);
+            SslStream ssl = new SslStream(ns, true);
             ssl.AuthenticateAsClient(strServer);
             WriteBuffer(ssl, "ehlo -a" + "\r\n");
             sBufferRead = ReadBuffer(ssl);
