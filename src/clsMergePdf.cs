@@ -36,11 +36,10 @@ namespace MergePdfFile
         public bool MergePdfFile(ref List<String> lstFileToMerge, String strSourceFilePath, String strDestFilePath, String strDestFileName, bool blnSourceFileLog, String strPdfPageCountInfo, String strPdfPageCountInfoLic, bool blnPdfPageCount, ref String strErrDesc)
         {
             bool blnOk = false;
-            int intTotalPages = 0;
+            int intFileIndex = 0;
             try
             {
-                Int32 intFilPathMarginX = 0;
-                intFilPathMarginX = Convert.ToInt32(strPdfPageCountInfo.Length * 4.5) + strPdfPageCountInfoLic.Length;
+                Int32 intPdfInfoMarginX = Convert.ToInt32(strPdfPageCountInfo.Length * 4.5) + strPdfPageCountInfoLic.Length;
                 String strFileNameWithPath = cFile.CheckShleshPath(strDestFilePath) + strDestFileName + ".pdf";
                 String strAddToFileLog = cFile.CheckShleshPath(strDestFilePath) + strDestFileName + ".ini";
 
@@ -66,8 +65,7 @@ namespace MergePdfFile
                         intTotalPage = intTotalPage + CountPageNo(filename[i]);
                     }
 
-                    intTotalPages = 0;
-                    PdfReader reader = new PdfReader(filename[intTotalPages]);
+                    PdfReader reader = new PdfReader(filename[intFileIndex]);
                     int intPageCount = reader.NumberOfPages;
                     Document doc = new Document(reader.GetPageSizeWithRotation(1));
                     PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(strFileNameWithPath, FileMode.Create));
@@ -75,13 +73,13 @@ namespace MergePdfFile
                     doc.Open();
 
                     PdfContentByte cb = writer.DirectContent;
-                    var i2 = 0;
-                    while (intTotalPages < filename.Length)
+                    var intMergedPageNo = 0;
+                    while (intFileIndex < filename.Length)
                     {
                         var intPageNo = 0;
                         while (intPageNo < intPageCount)
                         {
-                            i2++;
+                            intMergedPageNo++;
                             intPageNo++;
                             doc.SetPageSize(reader.GetPageSizeWithRotation(intPageNo));
                             doc.NewPage();
@@ -96,16 +94,14 @@ namespace MergePdfFile
                                 if (blnPdfPageCount == true)
                                 {
 
-                                    PdfContentByte cb1;
-                                    BaseFont bf3 = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, false);
-                                                    
-                                    cb1 = cb;
-                                    cb1.BeginText();
-                                        
-                                    cb1.SetFontAndSize(bf3, 10);
-                                    cb1.ShowTextAligned(Element.ALIGN_RIGHT, strPdfPageCountInfo + i2 + "/" + intTotalPage + strPdfPageCountInfoLic, 50 + intFilPathMarginX, 44, 0);
-              
-                                    cb1.EndText();    
+                                    BaseFont bf = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
+
+                                    cb.BeginText();
+
+                                    cb.SetFontAndSize(bf, 10);
+                                    cb.ShowTextAligned(Element.ALIGN_RIGHT, strPdfPageCountInfo + intMergedPageNo + "/" + intTotalPage + strPdfPageCountInfoLic, 50 + intPdfInfoMarginX, 44, 0);
+
+                                    cb.EndText();
                                 }
 
                             }
@@ -116,24 +112,22 @@ namespace MergePdfFile
                                 if (blnPdfPageCount == true)
                                 {
 
-                                    PdfContentByte cb1;
-                                    BaseFont bf3 = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, false);
+                                    BaseFont bf = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
 
-                                    cb1 = cb;
-                                    cb1.BeginText();
+                                    cb.BeginText();
 
-                                    cb1.SetFontAndSize(bf3, 10);
-                                    cb1.ShowTextAligned(Element.ALIGN_RIGHT, strPdfPageCountInfo + i2 + "/" + intTotalPage + strPdfPageCountInfoLic, 50 + intFilPathMarginX, 44, 0);
+                                    cb.SetFontAndSize(bf, 10);
+                                    cb.ShowTextAligned(Element.ALIGN_RIGHT, strPdfPageCountInfo + intMergedPageNo + "/" + intTotalPage + strPdfPageCountInfoLic, 50 + intPdfInfoMarginX, 44, 0);
 
-                                    cb1.EndText();
+                                    cb.EndText();
                                 }
                             }
 
                         }
-                        intTotalPages++;
-                        if (intTotalPages < filename.Length)
+                        intFileIndex++;
+                        if (intFileIndex < filename.Length)
                         {
-                            reader = new PdfReader(filename[intTotalPages]);
+                            reader = new PdfReader(filename[intFileIndex]);
                             intPageCount = reader.NumberOfPages;
                         }
                     }
@@ -235,7 +229,7 @@ namespace MergePdfFile
         public bool SortFileToMerge(ref  List<String> lstTabFileIn, ref List<String> lstTabFileOut)
         {
             bool blnOk = true;
-            var intRetEntryName = 0;
+            var intFirstEntry = 0;
             String[] tabTemp = new string[lstTabFileIn.Count];
 
             try
@@ -247,27 +241,27 @@ namespace MergePdfFile
                 }
 
                 //upewnij sie co do pirwszego
-                String strTemp = tabTemp[intRetEntryName].Substring(tabTemp[intRetEntryName].IndexOf("_") + 1);
-                String strTemp2 = strTemp.Substring(0, strTemp.IndexOf("_"));
+                String strFirstNameRest = tabTemp[intFirstEntry].Substring(tabTemp[intFirstEntry].IndexOf("_") + 1);
+                String strFirstNumber = strFirstNameRest.Substring(0, strFirstNameRest.IndexOf("_"));
 
-                String strTemp3 = "";
-                String strTemp4 = "";
+                String strNameRest1 = "";
+                String strNameRest2 = "";
 
-                String strTemp5 = "";
-                String strTemp6 = "";
+                String strNumber1 = "";
+                String strNumber2 = "";
 
                 //sort
                 for (int i = 1; i < tabTemp.Length; i++)
                 {
                     for (int j = 0; j < tabTemp.Length - 1; j++)
                     {
-                        strTemp3 = tabTemp[j].Substring(tabTemp[j].IndexOf("_") + 1);
-                        strTemp5 = strTemp3.Substring(0, strTemp3.IndexOf("_"));
+                        strNameRest1 = tabTemp[j].Substring(tabTemp[j].IndexOf("_") + 1);
+                        strNumber1 = strNameRest1.Substring(0, strNameRest1.IndexOf("_"));
 
-                        strTemp4 = tabTemp[j + 1].Substring(tabTemp[j + 1].IndexOf("_") + 1);
-                        strTemp6 = strTemp4.Substring(0, strTemp4.IndexOf("_"));
+                        strNameRest2 = tabTemp[j + 1].Substring(tabTemp[j + 1].IndexOf("_") + 1);
+                        strNumber2 = strNameRest2.Substring(0, strNameRest2.IndexOf("_"));
 
-                        if (Convert.ToInt64(strTemp5) > Convert.ToInt64(strTemp6))
+                        if (Convert.ToInt64(strNumber1) > Convert.ToInt64(strNumber2))
                         {
                             Swap(tabTemp, j);
                         }
