@@ -379,7 +379,7 @@ namespace MergePdfFile
                 Scripting.FileSystemObject fso = new Scripting.FileSystemObjectClass();
 
 
-                //1.Usuwa stare pliki w OUT
+                //Usuwa stare pliki w OUT
 
                 FileInfo[] lstFileNameOut = sFolder.GetFiles("*.txt");
 

@@ -721,7 +721,7 @@ namespace MergePdfFile
                     {
                         if (oMergeFile[0].IndexOf("Zalacznik") > 0)
                         {
-                            //1... sortuję pliki nazwane w ten sposób (Zalącznik_139616300003_2012_05_18_rejestr_902_01526.pdf)
+                            //sortuję pliki nazwane w ten sposób (Zalącznik_139616300003_2012_05_18_rejestr_902_01526.pdf)
                             int intlen;
                             string strNumZalacznik;
                             intlen = oMergeFile[0].IndexOf("_");
