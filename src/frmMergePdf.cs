@@ -393,8 +393,6 @@ namespace MergePdfFile
             cMain = new clsMain();
             cCrypt = new clsCrypt();
 
-            clsPublicVariables cPublicVariables = new clsPublicVariables();
-
             clsPublicVariables.gstrAppWersion = "0.1";
             clsPublicVariables.gstrDateCompilation = "2014-06-04";
             clsPublicVariables.gstrAppDateEndToUse = "2015-01-30";
@@ -742,12 +740,12 @@ namespace MergePdfFile
                                     strFN = oMergeFile[j].Replace(strSource, "");
                                     intlen = strFN.IndexOf("_");
                                     strFN = strFN.Substring(intlen + 1);
-                                    strFNo1 = (strFN.Substring(0, strFN.IndexOf("_")));
+                                    strFNo1 = strFN.Substring(0, strFN.IndexOf("_"));
 
                                     strFN2 = oMergeFile[j + 1].Replace(strSource, "");
                                     intlen = strFN2.IndexOf("_");
                                     strFN2 = strFN2.Substring(intlen + 1);
-                                    strFNo2 = (strFN2.Substring(0, strFN2.IndexOf("_")));
+                                    strFNo2 = strFN2.Substring(0, strFN2.IndexOf("_"));
                                     //jeśli pierwszy jest większy od następnego to zamieniam kolejność
                                     if (Convert.ToInt64(strFNo1) > Convert.ToInt64(strFNo2))
                                     {
@@ -805,7 +803,7 @@ namespace MergePdfFile
 
                                     cb.BeginText();
                                     cb.SetFontAndSize(bf, 10);
-                                    cb.ShowTextAligned(2, mstrPdfInfoPageCount + pagecount + "/" + intAllPageNo + mstrPdfInfo, 50 + mintPdfInfo, 44, 0);
+                                    cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_RIGHT, mstrPdfInfoPageCount + pagecount + "/" + intAllPageNo + mstrPdfInfo, 50 + mintPdfInfo, 44, 0);
                                     cb.EndText();
                                 }
                                 
@@ -819,7 +817,7 @@ namespace MergePdfFile
 
                                     cb.BeginText();
                                     cb.SetFontAndSize(bf, 10);
-                                    cb.ShowTextAligned(2, mstrPdfInfoPageCount + pagecount + "/" + intAllPageNo + mstrPdfInfo, 50 + mintPdfInfo, 44, 0);
+                                    cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_RIGHT, mstrPdfInfoPageCount + pagecount + "/" + intAllPageNo + mstrPdfInfo, 50 + mintPdfInfo, 44, 0);
                                     cb.EndText();
                                 }
                             }
