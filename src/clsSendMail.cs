@@ -21,8 +21,8 @@ namespace MergePdfFile
         private string _emailMessage = "";
         private ArrayList _emailTo = null;
         private ArrayList _atachment = null;
-        private string mstrSMPTServer = "";
-        private int mintSMPTPort = 0;
+        private string mstrSMTPServer = "";
+        private int mintSMTPPort = 0;
         private string mstrSMTPUser = "";
         private string mstrSMTPPass = "";
         private string mstrTo = "";
@@ -30,7 +30,7 @@ namespace MergePdfFile
         private string mstrImportance = "";
         private string mstrMime_Version = "";
         private string mstrErrDesc = "";
-        private int mstrErrNum = 0;
+        private int mintErrNum = 0;
         private MessageType _emailMessageType = MessageType.Text;
         private ArrayList _strLine = null;
         private System.Collections.Generic.List<ArrayList> lstAtachment = new System.Collections.Generic.List<ArrayList>();
@@ -142,32 +142,32 @@ namespace MergePdfFile
             #endregion
         }
 
-        public string SMPTServer
+        public string SMTPServer
         {
-            #region "SMPTServer"
+            #region "SMTPServer"
 
             get
             {
-                return (mstrSMPTServer);
+                return (mstrSMTPServer);
             }
             set
             {
-                mstrSMPTServer = value;
+                mstrSMTPServer = value;
             }
             #endregion
         }
 
-        public int SMPTPort
+        public int SMTPPort
         {
-            #region "SMPTPort"
+            #region "SMTPPort"
 
             get
             {
-                return (mintSMPTPort);
+                return (mintSMTPPort);
             }
             set
             {
-                mintSMPTPort = value;
+                mintSMTPPort = value;
             }
             #endregion
         }
@@ -283,11 +283,11 @@ namespace MergePdfFile
 
             get
             {
-                return (mstrErrNum);
+                return (mintErrNum);
             }
             set
             {
-                mstrErrNum = value;
+                mintErrNum = value;
             }
             #endregion
         }
@@ -308,7 +308,7 @@ namespace MergePdfFile
             try
             {
                 //bez błędu i załączników z poprzedniej wysyłki tej instancji
-                mstrErrNum = 0;
+                mintErrNum = 0;
                 lstAtachment.Clear();
 
                 msg = new MailMessage();
@@ -354,7 +354,7 @@ namespace MergePdfFile
 
             string strServerMessage = "";
 
-            TcpClient client = new TcpClient(mstrSMPTServer, mintSMPTPort);
+            TcpClient client = new TcpClient(mstrSMTPServer, mintSMTPPort);
 
             Stream ns;
 
@@ -388,7 +388,7 @@ namespace MergePdfFile
                 }
 
                 //hasło tylko w połączeniu szyfrowanym (STARTTLS), gdy serwer je oferuje
-                ns = StartTls(ns, mstrSMPTServer, mstrSMTPUser, ref sBufferRead);
+                ns = StartTls(ns, mstrSMTPServer, mstrSMTPUser, ref sBufferRead);
                 if (ns is SslStream && (sBufferRead.IndexOf("AUTH PLAIN LOGIN") >= 0 || sBufferRead.IndexOf("AUTH LOGIN PLAIN ") > 0 || sBufferRead.IndexOf("AUTH LOGIN") >= 0))
                 {
                     WriteBuffer(ns, "AUTH LOGIN" + "\r\n");
@@ -443,7 +443,7 @@ namespace MergePdfFile
                 }
 
                 Random rd = new Random();
-                String linejump = "\"";
+                String strQuote = "\"";
                 String sTypeMultiPart = "";
 
                 var numcon1 = rd.Next(1, 100);
@@ -454,18 +454,18 @@ namespace MergePdfFile
                 // Grupa znaków identyfikuje część wiadomości zawierającej pocztę (tylko)
                 string strBoundaryTextPlain = System.Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(DateTime.Now + "-" + numcon2.ToString() + "-" + numcon1.ToString() + "-02" ));
 
-                string RFC2882 = FormatRFCDate(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second));
+                string RFC2822 = FormatRFCDate(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second));
                 WriteBuffer(ns, "Subject: =?utf-8?B?" + strConvertCharBase64(EmailSubject) + "?=" + "\r\n");
                 WriteBuffer(ns, "to: " + To + " <" + To + ">" + "\r\n");
-                WriteBuffer(ns, "date:" + RFC2882 + "\r\n");
+                WriteBuffer(ns, "date:" + RFC2822 + "\r\n");
                 WriteBuffer(ns, "priority: " + Priority + "\r\n");
                 WriteBuffer(ns, "importance: " + Importance + "\r\n");
                 WriteBuffer(ns, "Mime-Version: " + Mime_Version + "\r\n");
 
-               WriteBuffer(ns, "Content-type: Multipart/Related;" + "\r\n\t" + "boundary=" + linejump + strBoundary + linejump + "\r\n");
+               WriteBuffer(ns, "Content-type: Multipart/Related;" + "\r\n\t" + "boundary=" + strQuote + strBoundary + strQuote + "\r\n");
                 WriteBuffer(ns, "\r\n");
                 WriteBuffer(ns, "--" + strBoundary + "\r\n");
-                WriteBuffer(ns, "Content-type: Multipart/Alternative;" + "\r\n\t" + "boundary=" + linejump + strBoundaryTextPlain + linejump + "\r\n"); 
+                WriteBuffer(ns, "Content-type: Multipart/Alternative;" + "\r\n\t" + "boundary=" + strQuote + strBoundaryTextPlain + strQuote + "\r\n"); 
                 WriteBuffer(ns, "\r\n");
                 WriteBuffer(ns, "--" + strBoundaryTextPlain + "\r\n");
                 WriteBuffer(ns, "Content-disposition: inline" + "\r\n");
@@ -485,9 +485,9 @@ namespace MergePdfFile
                             // Identify file name when form it path
                             mstrAtachFile = _atachment[Counter].ToString();
                             String fileAttach = mstrAtachFile.Substring(mstrAtachFile.LastIndexOf("\\") + 1, mstrAtachFile.Length - mstrAtachFile.LastIndexOf("\\") - 5);
-                            String fileExt = mstrAtachFile.Substring(mstrAtachFile.LastIndexOf("\\") + 1, mstrAtachFile.Length - mstrAtachFile.LastIndexOf("\\") - 1);
-                            String fileExt2 = mstrAtachFile.Substring(mstrAtachFile.LastIndexOf(".") + 1, mstrAtachFile.Length - mstrAtachFile.LastIndexOf(".") - 1);
-                            switch (fileExt2)
+                            String fileName = mstrAtachFile.Substring(mstrAtachFile.LastIndexOf("\\") + 1, mstrAtachFile.Length - mstrAtachFile.LastIndexOf("\\") - 1);
+                            String fileExt = mstrAtachFile.Substring(mstrAtachFile.LastIndexOf(".") + 1, mstrAtachFile.Length - mstrAtachFile.LastIndexOf(".") - 1);
+                            switch (fileExt)
                             {
                                 case "zip":
                                     sTypeMultiPart = "Text/XZipCompressed";
@@ -508,7 +508,7 @@ namespace MergePdfFile
 
                             WriteBuffer(ns, "Content-id: <PLIK-" + fileAttach + ">" + "\r\n");
                             WriteBuffer(ns, "Content-disposition: attachment;" + "\r\n\t" + "FileName=" +
-                                        linejump + fileExt + linejump + "\r\n");
+                                        strQuote + fileName + strQuote + "\r\n");
                             WriteBuffer(ns, "Content-type: " + sTypeMultiPart + "\r\n");
                             WriteBuffer(ns, "Content-transfer-encoding: base64" + "\r\n");
                             WriteBuffer(ns, "\r\n");
@@ -547,12 +547,12 @@ namespace MergePdfFile
                 strErrDesc = ex.Message + ":" + strServerMessage + ":SendEmail-clsSendMail";
                 functionReturnValue = false;
                 mstrErrDesc = strErrDesc;
-                mstrErrNum = -1;
+                mintErrNum = -1;
             }
             finally
             {
                 if (ns != null) ns.Dispose();
-                if (client != null) ((IDisposable)client).Dispose();
+                if (client != null) client.Dispose();
             }
             return functionReturnValue;
             #endregion
@@ -617,7 +617,7 @@ namespace MergePdfFile
             catch (Exception)
             {
                 mstrErrDesc = "GetSmtpResponse:clsSendMail";
-                mstrErrNum = -2;
+                mintErrNum = -2;
             }
             return (RetCode);
 
@@ -631,13 +631,13 @@ namespace MergePdfFile
 
             try
             {
-                byte[] WriteBuf = (System.Text.Encoding.ASCII.GetBytes(sBuffer));
+                byte[] WriteBuf = System.Text.Encoding.ASCII.GetBytes(sBuffer);
                 ns.Write(WriteBuf, 0, WriteBuf.Length);
             }
             catch (IOException ex)
             {
                 mstrErrDesc = ex.Message + "WriteBuffer:clsSendMail : Error sending data to Smtp server.";
-                mstrErrNum = -3;
+                mintErrNum = -3;
                 throw new System.Net.Mail.SmtpException("Error sending data to Smtp server.");
             }
             #endregion
@@ -699,7 +699,7 @@ namespace MergePdfFile
                 {
                     //If no response from the Smtp server in READRESPONSE_TIMEOUT Seconds
                     mstrErrDesc = "ReadBuffer:clsSendMail : No response received from Smtp server.";
-                    mstrErrNum = -4;
+                    mintErrNum = -4;
                     throw new System.Net.Mail.SmtpException("No response received from Smtp server.");
                 }
                 while (Sum < ReadBuf.Length && nsNet.DataAvailable)
@@ -712,7 +712,7 @@ namespace MergePdfFile
             catch (IOException ex)
             {
                 mstrErrDesc = ex.Message + "ReadBuffer:clsSendMail : Error receiving data from Smtp server.";
-                mstrErrNum = -5;
+                mintErrNum = -5;
                 throw new System.Net.Mail.SmtpException("Error receiving data from Smtp server.");
             }
             return System.Text.Encoding.ASCII.GetString(ReadBuf);
@@ -754,7 +754,7 @@ namespace MergePdfFile
             _strLine.Add(strLine);
             #endregion
         }
-        public void MakeAtachmentOnFile(string mstrAtachFile)
+        public void MakeAtachmentOnFile(string strAtachFile)
         {
             #region MakeAtachmentOnFile
 
@@ -764,18 +764,18 @@ namespace MergePdfFile
             //Read byte
             try
             {
-                fs = new System.IO.FileStream(mstrAtachFile, System.IO.FileMode.Open,
+                fs = new System.IO.FileStream(strAtachFile, System.IO.FileMode.Open,
                     System.IO.FileAccess.Read);
 
                 BufferByte = new Byte[fs.Length];
-                long iAmountRead = fs.Read(BufferByte, 0, (int)(fs.Length));
+                fs.Read(BufferByte, 0, (int)fs.Length);
 
                 fs.Close();
             }
             catch (Exception ex)
             {
                 mstrErrDesc = ex.Message + "MakeAtachmentOnFile:clsSendMail";
-                mstrErrNum = -6;
+                mintErrNum = -6;
                 return;
 
             }
@@ -790,7 +790,7 @@ namespace MergePdfFile
             catch (ArgumentNullException ex)
             {
                 mstrErrDesc = ex.Message + "MakeAtachmentOnFile:clsSendMail:Binary data array is null.";
-                mstrErrNum = -7;
+                mintErrNum = -7;
                 return;
 
             }
@@ -835,7 +835,7 @@ namespace MergePdfFile
             #endregion
         }
 
-        public Boolean TestConnectToSmtp(string strSMTPUser, string strSMPTServer, int intSMPTPort, string strSMTPPass, string strMailFrom)
+        public Boolean TestConnectToSmtp(string strSMTPUser, string strSMTPServer, int intSMTPPort, string strSMTPPass, string strMailFrom)
         {
             #region TestConnectToSmtp
 
@@ -846,7 +846,7 @@ namespace MergePdfFile
             TcpClient client;
             try
             {
-                client = new TcpClient(strSMPTServer, intSMPTPort);
+                client = new TcpClient(strSMTPServer, intSMTPPort);
             }
             catch (Exception ex)
             {
@@ -885,7 +885,7 @@ namespace MergePdfFile
                 }
 
                 //hasło tylko w połączeniu szyfrowanym (STARTTLS), gdy serwer je oferuje
-                ns = StartTls(ns, strSMPTServer, strSMTPUser, ref sBufferRead);
+                ns = StartTls(ns, strSMTPServer, strSMTPUser, ref sBufferRead);
                 if (ns is SslStream && (sBufferRead.IndexOf("AUTH PLAIN LOGIN") >= 0 || sBufferRead.IndexOf("AUTH LOGIN PLAIN ") > 0 || sBufferRead.IndexOf("AUTH LOGIN") >= 0))
                 {
                     WriteBuffer(ns, "AUTH LOGIN" + "\r\n");
@@ -932,7 +932,7 @@ namespace MergePdfFile
             finally
             {
                 if (ns != null) ns.Dispose();
-                if (client != null) ((IDisposable)client).Dispose();
+                if (client != null) client.Dispose();
             }
             return functionReturnValue;
             #endregion

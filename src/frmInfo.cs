@@ -514,8 +514,8 @@ namespace MergePdfFile
             }
 
 
-            cSendMail.SMPTPort        = mintMailSmtpPort;
-            cSendMail.SMPTServer      = mstrMailSmtp;
+            cSendMail.SMTPPort        = mintMailSmtpPort;
+            cSendMail.SMTPServer      = mstrMailSmtp;
             cSendMail.SMTPPass        = mstrMailPassword.ToLower();
             cSendMail.SMTPUser        = mstrMailUser.ToLower();
 

@@ -148,7 +148,7 @@ namespace MergePdfFile.Tests
         {
             string strFileName = "LicKey_ponownie_" + Guid.NewGuid().ToString("N") + ".txt";
             string strFolder = NewFolder();
-            var cSendMail = new clsSendMail { EmailFrom = "", SMPTServer = "localhost", SMPTPort = SMTP_PORT };
+            var cSendMail = new clsSendMail { EmailFrom = "", SMTPServer = "localhost", SMTPPort = SMTP_PORT };
             cSendMail.AddEmailTo("odbiorca@ralnomex.test");
             cSendMail.AddAtachment(strFolder + @"\" + strFileName);
             int intErr = 0;
@@ -174,7 +174,7 @@ namespace MergePdfFile.Tests
             string strFileName = "LicKey_tls_" + Guid.NewGuid().ToString("N") + ".txt";
             string strFolder = NewFolder();
             File.WriteAllText(Path.Combine(strFolder, strFileName), "Klucz:TLS");
-            var cSendMail = new clsSendMail { EmailFrom = "licencje@ralnomex.test", SMPTServer = "localhost", SMPTPort = SMTP_TLS_PORT, SMTPUser = "licencje", SMTPPass = "haslo" };
+            var cSendMail = new clsSendMail { EmailFrom = "licencje@ralnomex.test", SMTPServer = "localhost", SMTPPort = SMTP_TLS_PORT, SMTPUser = "licencje", SMTPPass = "haslo" };
             cSendMail.AddEmailTo("odbiorca@ralnomex.test");
             cSendMail.AddAtachment(strFolder + @"\" + strFileName);
             int intErr = 0;
@@ -195,7 +195,7 @@ namespace MergePdfFile.Tests
             int intPort = ((IPEndPoint)oListener.LocalEndpoint).Port;
             oListener.Stop();
 
-            var cSendMail = new clsSendMail { EmailFrom = "licencje@ralnomex.test", SMPTServer = "localhost", SMPTPort = intPort };
+            var cSendMail = new clsSendMail { EmailFrom = "licencje@ralnomex.test", SMTPServer = "localhost", SMTPPort = intPort };
             cSendMail.AddEmailTo("odbiorca@ralnomex.test");
             int intErr = 0;
             string strErr = "";
@@ -204,7 +204,7 @@ namespace MergePdfFile.Tests
             Assert.False(cSendMail.TestConnectToSmtp("", "localhost", intPort, "", "licencje@ralnomex.test"));
 
             // załącznik, którego nie ma: nic nie idzie do serwera, błąd mówi o załączniku
-            cSendMail.SMPTPort = SMTP_PORT;
+            cSendMail.SMTPPort = SMTP_PORT;
             cSendMail.AddAtachment(Path.Combine(NewFolder(), "brak.txt"));
             Assert.False(cSendMail.SendMail(ref intErr, ref strErr));
             Assert.Contains("MakeAtachmentOnFile", strErr);
