@@ -27,7 +27,7 @@ namespace MergePdfFile
                 }
                 else
                 {
-                    strRet = "NULL"; ;
+                    strRet = "NULL";
                 }
             }
             else
@@ -67,7 +67,7 @@ namespace MergePdfFile
                 }
                 else
                 {
-                    strRet = "NULL"; ;
+                    strRet = "NULL";
                 }
             }
             else
@@ -505,20 +505,20 @@ $ – a to oznacza koniec wyrażenia regularnego.
             if (sTime.Length == 2)
             {
                 string strHour = sTime[0];
-                string strMonth = sTime[1];
+                string strMinute = sTime[1];
 
-                if (IsNumeric(strHour) && IsNumeric(strMonth))
+                if (IsNumeric(strHour) && IsNumeric(strMinute))
                 {
-                    if ((strHour.Length == 2 && strMonth.Length == 2)
-                    || (strHour.Length == 1 && Convert.ToInt32(strHour) < 10 && strMonth.Length == 1 && Convert.ToInt32(strMonth) < 10))
+                    if ((strHour.Length == 2 && strMinute.Length == 2)
+                    || (strHour.Length == 1 && Convert.ToInt32(strHour) < 10 && strMinute.Length == 1 && Convert.ToInt32(strMinute) < 10))
                     {
-                        if (IsNumeric(strHour) && IsNumeric(strMonth))
+                        if (IsNumeric(strHour) && IsNumeric(strMinute))
                         {
                             int intHour = Convert.ToInt32(strHour);
-                            int intMonth = Convert.ToInt32(strMonth);
+                            int intMinute = Convert.ToInt32(strMinute);
 
                             if (intHour >= 0 && intHour < 24
-                            && intMonth >= 0 && intMonth < 60)
+                            && intMinute >= 0 && intMinute < 60)
                             {
                                 isRet = true;
                                 strTimeRet = strTime;
