@@ -9,7 +9,6 @@ namespace MergePdfFile
         public void SaveErrLog(string strMessage)
         {
             string strFileName = System.Windows.Forms.Application.ExecutablePath;
-            string strCurrentPath = System.Windows.Forms.Application.StartupPath;
             int pos = strFileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             strFileName = strFileName.Substring(0, pos) + "\\ErrLog.ini";
             FileSystemObject an_object = new FileSystemObject();

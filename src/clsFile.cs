@@ -614,9 +614,6 @@ namespace MergePdfFile
 
          )
         {
-
-            Scripting.FileSystemObject aFile = new Scripting.FileSystemObjectClass();
-
             string strFullFileName = CheckShleshPath(strPatch) + strFileName;
 
             try
@@ -652,9 +649,6 @@ namespace MergePdfFile
          ref string strPathFile
          )
         {
-
-            Scripting.FileSystemObject aFile = new Scripting.FileSystemObjectClass();
-
             try
             {
                 strFileData = GetCreatedateFile(strPatchFullFile);
@@ -687,8 +681,6 @@ namespace MergePdfFile
             {
                 if (aFile.FileExists(strFileName))
                 {
-                    DirectoryInfo sFolder = new DirectoryInfo(strFileName);
-
                     FileStream f = new FileStream(strFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     byte[] b = new byte[f.Length];
 

@@ -571,7 +571,6 @@ namespace MergePdfFile
 
 
                 string strFilePath = Application.ExecutablePath;
-                string strFileDefaultPath = Application.StartupPath;
 
                 int pos = strFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 
