@@ -37,6 +37,7 @@ namespace MergePdfFile
         {
             bool blnOk = false;
             int intFileIndex = 0;
+            FileStream fsDestFile = null;
             try
             {
                 Int32 intPdfInfoMarginX = Convert.ToInt32(strPdfPageCountInfo.Length * 4.5) + strPdfPageCountInfoLic.Length;
@@ -68,7 +69,7 @@ namespace MergePdfFile
                     PdfReader reader = new PdfReader(filename[intFileIndex]);
                     int intPageCount = reader.NumberOfPages;
                     Document doc = new Document(reader.GetPageSizeWithRotation(1));
-                    PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(strFileNameWithPath, FileMode.Create));
+                    PdfWriter writer = PdfWriter.GetInstance(doc, fsDestFile = new FileStream(strFileNameWithPath, FileMode.Create));
 
                     doc.Open();
 
@@ -145,6 +146,8 @@ namespace MergePdfFile
                 cErr.SaveErrLog(Exp.Message + ":clsMergePdf:GetFileNameListOnly");
                 strErrDesc = Exp.Message;
                 blnOk = false;
+                //plik scalenia nie zostaje otwarty po błędzie
+                if (fsDestFile != null) fsDestFile.Close();
             }
 
             return blnOk;
@@ -192,7 +195,7 @@ namespace MergePdfFile
                     var strFileName = lstSourceFile[i].ToLower();
                     if (strIndexOfFile1.Length > 0)
                     {
-                        if (strFileName.IndexOf(strIndexOfFile1.ToLower()) >= 0 && strFileName.IndexOf(strIndexOfFile2.ToLower()) <= 0)
+                        if (strFileName.IndexOf(strIndexOfFile1.ToLower()) >= 0 && (strIndexOfFile2.Length == 0 || strFileName.IndexOf(strIndexOfFile2.ToLower()) < 0))
                         {
                             lstFilePdfToMerge.Add(lstSourceFile[i]);
                         }
@@ -200,7 +203,7 @@ namespace MergePdfFile
 
                     if (strIndexOfFile1.Length == 0 )
                     {
-                        if (strFileName.IndexOf(strIndexOfFile2.ToLower()) > 0)
+                        if (strIndexOfFile2.Length > 0 && strFileName.IndexOf(strIndexOfFile2.ToLower()) >= 0)
                         {
                             lstFilePdfToMerge.Add(lstSourceFile[i]);
                         }

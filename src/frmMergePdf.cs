@@ -667,6 +667,7 @@ namespace MergePdfFile
             string strSource = cFile.CheckShleshPath(txtSource.Text.Trim());
             string strDest = cFile.CheckShleshPath(txtDestination.Text.Trim()) + strDestDefaultFileName + ".pdf";
             string strLog = cFile.CheckShleshPath(txtDestination.Text.Trim()) + strDestDefaultFileName + ".ini";
+            System.IO.FileStream fsDest = null;
 
             try
             {
@@ -684,14 +685,14 @@ namespace MergePdfFile
 
                         if (rbtAttach.Checked)
                         {
-                            if ((strFName.IndexOf("Zalacznik") >= 0) && strFName.IndexOf("Biling") <= 0)
+                            if ((strFName.IndexOf("Zalacznik") >= 0) && strFName.IndexOf("Biling") < 0)
                             {
                                 oMergeTMPList.Add(oMergeList[index]);
                             }
                         }
                         if (rbtBiling.Checked)
                         {
-                            if (strFName.IndexOf("Biling") > 0)
+                            if (strFName.IndexOf("Biling") >= 0)
                             {
                                 oMergeTMPList.Add(oMergeList[index]);
                             }
@@ -772,7 +773,7 @@ namespace MergePdfFile
 
                     iTextSharp.text.Document doc = new iTextSharp.text.Document(origReader.GetPageSizeWithRotation(1));
                     iTextSharp.text.pdf.PdfWriter copy =
-                        iTextSharp.text.pdf.PdfWriter.GetInstance(doc, new System.IO.FileStream(strDest, System.IO.FileMode.Create));
+                        iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fsDest = new System.IO.FileStream(strDest, System.IO.FileMode.Create));
 
                     doc.Open();
 
@@ -843,6 +844,8 @@ namespace MergePdfFile
             {
                 cErr.SaveErrLog(err.Message + ":frmMergePdf:GetFileNameListOnly");
                 blnReturn = false;
+                //plik scalenia nie zostaje otwarty po błędzie
+                if (fsDest != null) fsDest.Close();
             }
             return blnReturn;
         }
