@@ -754,7 +754,7 @@ namespace MergePdfFile
         }
 
         /// <summary>
-        ///     Get pathname
+        ///     Get path of the file folder
         /// </summary>
         /// <param name="strFileName"></param>
         /// <returns></returns>
@@ -764,7 +764,7 @@ namespace MergePdfFile
             Scripting.FileSystemObject aFile = new Scripting.FileSystemObjectClass();
             Scripting.File aFileFull = aFile.GetFile(strFileName);
 
-            strReturn = Convert.ToString(aFileFull.Path);
+            strReturn = aFile.GetParentFolderName(aFileFull.Path);
             return strReturn;
         }
 

@@ -53,6 +53,11 @@ namespace Scripting
             return new File(new FileInfo(FilePath));
         }
 
+        public string GetParentFolderName(string Path)
+        {
+            return System.IO.Path.GetDirectoryName(Path);
+        }
+
         public TextStream OpenTextFile(string FileName, IOMode IOMode, bool Create, Tristate Format)
         {
             if (!Create && !System.IO.File.Exists(FileName))
