@@ -327,6 +327,7 @@ namespace MergePdfFile
                 if (ErrorNum != 0)
                 {
                     functionReturnValue = false;
+                    intErrNum = ErrorNum;
                     strErrDesc = ErrorDesc;
                 }
             }
@@ -456,7 +457,7 @@ namespace MergePdfFile
 
                 string RFC2822 = FormatRFCDate(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second));
                 WriteBuffer(ns, "Subject: =?utf-8?B?" + strConvertCharBase64(EmailSubject) + "?=" + "\r\n");
-                WriteBuffer(ns, "to: " + To + " <" + To + ">" + "\r\n");
+                WriteBuffer(ns, "to: " + To + " <" + String.Join(">, <", EmailTo.ToArray()) + ">" + "\r\n");
                 WriteBuffer(ns, "date:" + RFC2822 + "\r\n");
                 WriteBuffer(ns, "priority: " + Priority + "\r\n");
                 WriteBuffer(ns, "importance: " + Importance + "\r\n");
@@ -542,7 +543,8 @@ namespace MergePdfFile
             }
             catch (Exception ex)
             {
-                WriteBuffer(ns, "QUIT\r\n");
+                //połączenie mogło zostać zerwane: błąd zapisu QUIT nie zmienia wyniku
+                try { WriteBuffer(ns, "QUIT\r\n"); } catch (Exception) { }
 
                 strErrDesc = ex.Message + ":" + strServerMessage + ":SendEmail-clsSendMail";
                 functionReturnValue = false;
@@ -759,7 +761,7 @@ namespace MergePdfFile
             #region MakeAtachmentOnFile
 
             // To Base 64
-            FileStream fs;
+            FileStream fs = null;
             Byte[] BufferByte;
             //Read byte
             try
@@ -774,6 +776,7 @@ namespace MergePdfFile
             }
             catch (Exception ex)
             {
+                if (fs != null) fs.Close();
                 mstrErrDesc = ex.Message + "MakeAtachmentOnFile:clsSendMail";
                 mintErrNum = -6;
                 return;
@@ -816,7 +819,8 @@ namespace MergePdfFile
                 strLine = "";
             }
 
-            lstAtachment.Add(_strLine);
+            //pusty plik: załącznik bez linii
+            lstAtachment.Add(_strLine ?? new ArrayList());
             _strLine = null;
             // End pack chars
             #endregion
@@ -829,7 +833,7 @@ namespace MergePdfFile
 
             var dtfi = "ddd, dd MMM yyyy HH:mm:ss";
             var provider = new System.Globalization.CultureInfo("en-GB");
-            string formatRFCDate = pubDate.ToString(dtfi, provider);
+            string formatRFCDate = pubDate.ToString(dtfi, provider) + " " + pubDate.ToString("zzz").Replace(":", "");
 
             return (formatRFCDate);
             #endregion
@@ -924,7 +928,8 @@ namespace MergePdfFile
             }
             catch (Exception ex)
             {
-                WriteBuffer(ns, "QUIT\r\n");
+                //połączenie mogło zostać zerwane: błąd zapisu QUIT nie zmienia wyniku
+                try { WriteBuffer(ns, "QUIT\r\n"); } catch (Exception) { }
 
                 functionReturnValue = false;
                 cErr.SaveErrLog(ex.Message + ":" + strServerMessage + ":TestConnectToSmtp:clsSendMail");
