@@ -439,7 +439,7 @@ $ – a to oznacza koniec wyrażenia regularnego.
                     case 12:
                     case 15:
                         {
-                            listBigPrice.Add(" ");
+                            if (strPriceLocal != "-") listBigPrice.Add(" ");
                             break;
                         }
                 }
@@ -476,7 +476,9 @@ $ – a to oznacza koniec wyrażenia regularnego.
         public String FileData(int intNextFile)
         {
             string strRet = "";
-            strRet = DateTime.Now.Year.ToString() + Right("0" + DateTime.Now.Month.ToString(), 2) + Right("0" + DateTime.Now.Day.ToString(), 2) + "g" + Right("0" + DateTime.Now.Hour.ToString(), 2) + "_" + Right("0" + DateTime.Now.Minute.ToString(), 2) + "_" + Right("0" + (DateTime.Now.Second + intNextFile).ToString(), 2);
+            //jeden odczyt zegara, numer pliku dodany jako sekundy
+            DateTime dtFile = DateTime.Now.AddSeconds(intNextFile);
+            strRet = dtFile.Year.ToString() + Right("0" + dtFile.Month.ToString(), 2) + Right("0" + dtFile.Day.ToString(), 2) + "g" + Right("0" + dtFile.Hour.ToString(), 2) + "_" + Right("0" + dtFile.Minute.ToString(), 2) + "_" + Right("0" + dtFile.Second.ToString(), 2);
             return strRet;
         }
         //..................................
