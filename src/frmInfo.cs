@@ -547,6 +547,7 @@ namespace MergePdfFile
 
 
             bool functionReturnValue = true;
+            TextStream ts = null;
 
 
             try
@@ -579,7 +580,7 @@ namespace MergePdfFile
 
                 FileSystemObject fso = new FileSystemObject();
 
-                TextStream ts = fso.OpenTextFile(strFilePath, Scripting.IOMode.ForWriting, true, Scripting.Tristate.TristateFalse);
+                ts = fso.OpenTextFile(strFilePath, Scripting.IOMode.ForWriting, true, Scripting.Tristate.TristateFalse);
 
                 ts.WriteLine(strKeyDescript1);
                 ts.WriteLine(strKeyDescript2);
@@ -608,6 +609,7 @@ namespace MergePdfFile
             {
                 cErr.SaveErrLog(ex.Message + ":SaveKeyOnDisc:" + FORM_NAME);
                 functionReturnValue = false;
+                if (ts != null) ts.Close();
             }
 
             return functionReturnValue;
